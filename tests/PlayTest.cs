@@ -51,7 +51,8 @@ public abstract class PlayTest
 
     protected static bool Playing(string source) => GameObject.Find(source).GetComponent<AudioSource>().isPlaying;
 
-    // The volume, intensity or emission that a Time of Day helper drives, and whether its source or light is on.
+    // The volume, intensity or emission that a Time of Day helper drives, and whether its source or light is on
+    // (for particles: whether they are emitted).
     protected static float Level(Component helper) =>
         helper.GetComponent<AudioSource>()?.volume ?? helper.GetComponent<Light>()?.intensity ?? helper.GetComponent<ParticleSystem>().emissionRate;
 
