@@ -6,6 +6,7 @@ public class car_script : MonoBehaviour {
 	public float health = 100f;
 	private float speed;
 	private float actual;
+	private bool exploded;
 	// Use this for initialization
 	void Start () {
 		// Integer overload of Random.Range, so the target speed is 30 to 34 inclusive.
@@ -47,6 +48,10 @@ public class car_script : MonoBehaviour {
 			explode();
 	}
 	public void explode(){
+		// Both cars of a crash get the trigger before either is gone, so a car explodes only once.
+		if(exploded)
+			return;
+		exploded=true;
 		GameObject.Find ("AudioManager").GetComponent<AudioSource>().Play();
 		Instantiate(explosion,transform.position,transform.rotation);
 		Destroy(gameObject);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -55,7 +56,7 @@ public class RuleTests : PlayTest
     }
 
     [Fact]
-    public void A_car_meeting_a_box_destroys_both()
+    public void A_car_meeting_a_box_or_a_car_destroys_both_with_one_explosion_each()
     {
         Game();
         var car = One<car_script>();
@@ -63,6 +64,11 @@ public class RuleTests : PlayTest
         Engine.Run(0.05f);
         Assert.False(car);
         Assert.False(box);
+        var tile = One<street_tile>();
+        var cars = new[] { tile.car1, tile.car2 }.Select(c => Object.Instantiate(c, tile.s1.position, Quaternion.identity)).ToArray();
+        Engine.Run(0.05f);
+        Assert.False(cars[0] || cars[1]);
+        Assert.Equal(4, Object.FindObjectsOfType<Transform>().Count(t => t.name == "explosion"));
     }
 
     [Fact]
