@@ -14,7 +14,7 @@ public Branding_script BS;
 	/// <summary>
 	/// Set once the game is over; it stops the score clock in Update.
 	/// </summary>
-	bool gm = false;
+	bool game_is_over = false;
 	public int score;
 	public Text current_score;
 	public Text highscore;
@@ -28,7 +28,7 @@ public Branding_script BS;
 		// Coins are loaded from the saved money key, which reads 0 if it was never written.
 		coins = PlayerPrefs.GetInt ("money");
 		money.text =	string.Empty+coins;
-		gm =false;
+		game_is_over =false;
 		AudioListener.volume = 1;
 		BS = GameObject.Find("Branding_Manager").GetComponent<Branding_script>();
 	
@@ -69,7 +69,7 @@ public	void mute_btn()
 	}
 	public void game_over()
 	{
-		gm = true;
+		game_is_over = true;
 		player.SetActive(false);
 		// High score is saved only when beaten; a tie leaves it unchanged.
 		if (score > PlayerPrefs.GetInt ("Score")) {
@@ -127,7 +127,7 @@ public	void mute_btn()
 	
 		current_score.text = 	string.Empty+score +" M";
 		highscore.text = 	string.Empty+PlayerPrefs.GetInt("Score")+" M";
-		if (!gm) {
+		if (!game_is_over) {
 						// Score counts seconds survived, shown as metres: counter drops by frame
 						// time, and each time it reaches zero one point is added and counter
 						// resets to 1.
