@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class bullet_script : MonoBehaviour {
-	private float destrcut_in = 3f;
+	private float destruct_in = 3f;
 	// Use this for initialization
 	void Start () {
 	
@@ -12,8 +12,8 @@ public class bullet_script : MonoBehaviour {
 		// Moves 200 units per second along its own forward axis.
 		transform.Translate(Vector3.forward*200f*Time.deltaTime);
 		// Bullets that hit nothing are destroyed after 3 seconds.
-		destrcut_in-=Time.deltaTime;
-		if(destrcut_in<0f)
+		destruct_in-=Time.deltaTime;
+		if(destruct_in<0f)
 			Destroy(gameObject);
 	}
 }
