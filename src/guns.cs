@@ -103,7 +103,7 @@ public class guns : MonoBehaviour {
 			turn=1; s = gun2;
 		}
 		
-		var bullet = Instantiate(projectile, s.transform.position, transform.rotation) as GameObject;
+		var bullet = Instantiate(projectile, s.transform.position, transform.rotation);
 		// Bullets face the vehicle's direction, not the gun's rotation.
 		bullet.transform.rotation = transform.rotation;
 		GetComponent<AudioSource>().Play();

@@ -15,7 +15,7 @@ public class street_spawning : MonoBehaviour {
 		// the player alive.
 		if(current!=null)
 			Destroy(current);
-		var street = Instantiate(street_tile, transform.position, transform.rotation) as GameObject;
+		var street = Instantiate(street_tile, transform.position, transform.rotation);
 		street.transform.parent = transform;
 		// Tiles are 144 units long and placed along world Z from the origin, regardless of this
 		// object's position.

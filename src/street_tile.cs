@@ -3,7 +3,6 @@ using UnityEngine;
 public class street_tile : MonoBehaviour {
 	public GameObject car1;
 	public GameObject car2;
-	private Random rng = new Random();
 	public Transform s1;
 	public Transform s2;
 	// Use this for initialization
