@@ -27,7 +27,7 @@ public Branding_script BS;
 	void Start () {
 		// Coins are loaded from the saved money key, which reads 0 if it was never written.
 		coins = PlayerPrefs.GetInt ("money");
-		money.text =	string.Empty+coins;
+		money.text =	""+coins;
 		game_is_over =false;
 		AudioListener.volume = 1;
 		BS = GameObject.Find("Branding_Manager").GetComponent<Branding_script>();
@@ -122,11 +122,11 @@ public	void mute_btn()
 	}
 	// Update is called once per frame
 	void Update () {
-		money.text =	string.Empty+coins;
+		money.text =	""+coins;
 			
 	
-		current_score.text = 	string.Empty+score +" M";
-		highscore.text = 	string.Empty+PlayerPrefs.GetInt("Score")+" M";
+		current_score.text = 	""+score +" M";
+		highscore.text = 	""+PlayerPrefs.GetInt("Score")+" M";
 		if (!game_is_over) {
 						// Score counts seconds survived, shown as metres: counter drops by frame
 						// time, and each time it reaches zero one point is added and counter

@@ -8,7 +8,7 @@ public class Menu_Script : MonoBehaviour {
 	void Start () {
 		// Shows the best score saved under Score, in metres; it shows 0 before any game has been
 		// played.
-		highscore.text = 	string.Empty+PlayerPrefs.GetInt("Score")+" M";
+		highscore.text = 	""+PlayerPrefs.GetInt("Score")+" M";
 		BS = GameObject.Find ("Branding_Manager").GetComponent<Branding_script>();
 		if (BS == null) {
 			Debug.Log("Not found");
