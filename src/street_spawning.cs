@@ -10,7 +10,7 @@ public class street_spawning : MonoBehaviour {
 		n_spawned = 1;
 	}
 	
-	public void next_spawn(GameObject C){
+	public void next_spawn(GameObject reached_tile){
 		// The previous tile is removed only when the next one is reached, keeping the tile under
 		// the player alive.
 		if(current!=null)
@@ -21,7 +21,7 @@ public class street_spawning : MonoBehaviour {
 		// object's position.
 		street.transform.position = new Vector3(0,0,n_spawned*offset);
 		n_spawned++;
-		current = C;
+		current = reached_tile;
 	}
 	void Update () {
 		
